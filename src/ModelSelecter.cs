@@ -1,0 +1,96 @@
+using UnityEngine;
+//this script is attatched to the player model in the menue screen
+
+
+//this script is to chnge charachters alond with respective hair car aviator
+public class ModelSelecter : MonoBehaviour
+{
+
+    //model references
+    public GameObject[] Models;
+
+    //Current Model
+    public static int currentPlayer ;
+
+
+	public delegate void CharacterChangeEvents();
+	public CharacterChangeEvents UpdateOnCharacterChange;
+
+	//maximum models on which switch is allowed
+	int maxModels;
+
+    public static ModelSelecter instance;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+    //intialize values
+    void Start ()
+    {
+        // Resets to the first model on every menu start, not to the one stored under "model".
+        currentPlayer = 0;
+        // Holds the last index, so each Models entry needs an object assigned.
+        maxModels = Models.Length - 1;     
+        ActivateModel(currentPlayer);
+    }
+
+	/// <summary>
+    /// // Button for incrementing the character
+	/// </summary>
+    public void Next()
+    {
+		ButtonSound.instance.PlaySound(SoundType.Light);
+
+        if (currentPlayer < maxModels)
+        {
+            currentPlayer++;
+            ActivateModel(currentPlayer);
+        }
+        else
+            currentPlayer = maxModels;
+
+		// Throws if no handler has subscribed.
+		UpdateOnCharacterChange();
+
+	}
+
+	/// <summary>
+    /// // Button for decrementing the character
+	/// </summary>
+    public void Back()
+    {
+		ButtonSound.instance.PlaySound(SoundType.Light);
+
+        if (currentPlayer > 0)
+        {
+            currentPlayer --;
+            ActivateModel(currentPlayer);
+
+
+        }
+        else
+            currentPlayer = 0;
+
+		UpdateOnCharacterChange();
+
+
+	}
+
+    void ActivateModel(int modelno)
+    {
+        for (int i = 0; i <= maxModels; i++)
+        {
+            if (i == modelno)
+            {
+                // Saves the selection so GameObjectManager spawns the same model.
+                PlayerPrefs.SetInt("model", modelno);
+                Models[i].SetActive(true);
+            }
+            else
+            {
+                Models[i].SetActive(false);
+            }
+        }
+    }
+}

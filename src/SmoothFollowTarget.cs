@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SmoothFollowTarget : MonoBehaviour {
+    public Transform target;
+    public float height = 1;
+	
+	// Update is called once per frame
+	void Update () 
+    {
+       // height scales the Y position rather than adding to it: y 2 with height 1.5 gives 3.
+       Vector3 temp = new Vector3(target.position.x, target.position.y * height, target.position.z);
+       transform.position = temp;
+      
+	}
+}
