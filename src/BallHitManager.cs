@@ -293,20 +293,20 @@ public class BallHitManager : MonoBehaviour
                 groundPortion = groundportClass.groundType;
 
                 float powerby = 0f;
-                // Bunker gives the weakest power (0.3) and halves the next drive through
-                // groundFactor; flat and hole zone give full power, anything else 0.6.
-                if (groundPortion == GroundPart.Bunker)
+                // Trap gives the weakest power (0.3) and halves the next drive through
+                // groundFactor; NiceShotFairway and Hole give full power, anything else 0.6.
+                if (groundPortion == GroundPart.Trap)
                 {
                     powerby = 0.3f;
                     groundFactor = 0.5f;
                 }
-                else if (groundPortion == GroundPart.Flat || groundPortion == GroundPart.HoleZone)
+                else if (groundPortion == GroundPart.NiceShotFairway || groundPortion == GroundPart.Hole)
                 {
                     groundFactor = 1f;
                     powerby = 1f;
-                    // Landing in the hole zone switches to the putter at once, before the ball
+                    // Landing on Hole switches to the putter at once, before the ball
                     // stops.
-                    if (groundPortion == GroundPart.HoleZone)
+                    if (groundPortion == GroundPart.Hole)
                     {
                         UiController.SetDriveMode("Putter");
                         BallHitter.instance.ChangeStick(Stick.Putter);
@@ -579,7 +579,7 @@ public class BallHitManager : MonoBehaviour
                 }
                 else //set another shot
                 {
-                    if (IsBallCloserToPol(transform.position) && groundPortion != GroundPart.Bunker)
+                    if (IsBallCloserToPol(transform.position) && groundPortion != GroundPart.Trap)
                     {
 
                         HideFlag.instance.SetActiceFlag(false);
@@ -643,14 +643,14 @@ public class BallHitManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Near means within 8 units or on the hole zone, but never from a bunker.
+    /// Near means within 8 units or on Hole, but never from a Trap.
     /// </summary>
     public bool IsBallCloserToPol(Vector3 position)
     {
         float distance = Vector3.Distance(position, goalFlag.transform.position);
-        if ((distance <= 8f && distance >= 0) || groundPortion == GroundPart.HoleZone)
+        if ((distance <= 8f && distance >= 0) || groundPortion == GroundPart.Hole)
         {
-            if (groundPortion != GroundPart.Bunker)
+            if (groundPortion != GroundPart.Trap)
                 return true;
             else
                 return false;
@@ -660,14 +660,14 @@ public class BallHitManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Uses a tighter 6-unit radius than the ball test, also false in a bunker.
+    /// Uses a tighter 6-unit radius than the ball test, also false in a Trap.
     /// </summary>
     public bool IsObjCloserToPol(Vector3 position)
     {
         float distance = Vector3.Distance(position, goalFlag.transform.position);
         if (distance <= 6f && distance >= 0)
         {
-            if (groundPortion != GroundPart.Bunker)
+            if (groundPortion != GroundPart.Trap)
                 return true;
             else
                 return false;

@@ -55,8 +55,9 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		ButtonSound.instance.PlaySound(SoundType.Light);
 
 		currentEnvironment--;
-		// Any result of 0 or more resets the index to 0 and disables Previous.
-		if (currentEnvironment >= 0)
+		// Reaching the first index clamps it there and disables Previous; Next is re-enabled at the
+		// same time.
+		if (currentEnvironment <= 0)
 		{
 			SetSelectedEnvironment(true, 0);
 

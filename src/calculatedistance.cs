@@ -22,7 +22,6 @@ public class calculatedistance : MonoBehaviour
 
 
 
-        target = null;
         if (target)
         {
             GameObject.FindGameObjectWithTag("target").GetComponent<Transform>();

@@ -1,0 +1,95 @@
+// The host's part that the Unity player does around the scripts: runs frames, reports the ball's
+// contacts with the ground pieces, the lake, the hole and the slow region (the stand-in simulates no
+// contacts), and plays the swing animation until the club meets the hit box.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Host
+{
+    static GameObject ball, ground;
+    static bool touching, holed, inSlowRegion;
+
+    public static GameObject Obj(string name) => Engine.Find(name);
+    public static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
+
+    /// <summary>Loads a scene as the player does at launch: it is built at the end of the frame.</summary>
+    public static void Load(string scene)
+    {
+        Application.LoadLevel(scene);
+        Frames(1);
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame();
+            if (SceneManager.current == "Game") Contacts();
+        }
+    }
+
+    public static void Seconds(float seconds) => Frames((int)System.Math.Ceiling(seconds / Time.fixedDeltaTime - 1e-4));
+
+    /// <summary>Plays the swing that startHitAnim triggered, if it did: the club meets the hit box half a
+    /// second later. False when no swing was triggered.</summary>
+    public static bool Swing()
+    {
+        Animator player = GameObjectManager.instance.player.GetComponent<Animator>();
+        string swing = player.GetBool("harddrive") ? "harddrive" : player.GetBool("slowHit") ? "slowHit" : null;
+        if (swing == null) return false;
+        player.SetBool(swing, false);
+        Seconds(0.5f);
+        BallHitter.instance.gameObject.SendMessage("OnTriggerEnter", Get<Collider>("HitBox"));
+        return true;
+    }
+
+    static bool Inside(GameObject region, Vector3 point)
+    {
+        Vector3 centre = region.transform.position, size = region.transform.localScale;
+        return System.Math.Abs(point.x - centre.x) <= size.x / 2 && System.Math.Abs(point.z - centre.z) <= size.z / 2;
+    }
+
+    static void Contact(GameObject other)
+    {
+        ball.SendMessage("OnCollisionEnter", new Collision(other.GetComponent<Collider>()));
+        other.SendMessage("OnCollisionEnter", new Collision(ball.GetComponent<CapsuleCollider>()));
+    }
+
+    static void Contacts()
+    {
+        GameObject current = GameObject.FindGameObjectWithTag("GolfBall");
+        if (current != ball) { ball = current; ground = null; touching = holed = inSlowRegion = false; }
+        if (ball == null) return;
+        Rigidbody body = ball.GetComponent<Rigidbody>();
+        Vector3 position = ball.transform.position;
+        GameObject slow = Obj("SlowRegion");
+        if (Inside(slow, position) != inSlowRegion)
+        {
+            inSlowRegion = !inSlowRegion;
+            slow.SendMessage(inSlowRegion ? "OnTriggerEnter" : "OnTriggerExit", Get<Collider>("BallModel"));
+        }
+        if (body.isKinematic || body.constraints == RigidbodyConstraints.FreezeAll) return;
+        if (!holed && position.y <= 0.05f && Inside(Obj("Hole"), position))
+        {
+            holed = true;
+            Contact(Obj("Hole"));
+        }
+        else if (position.y <= 0)
+        {
+            GameObject under = new[] { "Green", "Lake", "Fairway", "Rough", "Bunker" }.Select(Obj).FirstOrDefault(g => Inside(g, position));
+            ball.transform.position = new Vector3(position.x, 0, position.z);
+            Vector3 velocity = body.velocity;
+            velocity.y = velocity.y < -2 ? -velocity.y * ball.GetComponent<CapsuleCollider>().material.bounciness : 0;
+            body.velocity = velocity;
+            if (under != null && (!touching || under != ground)) Contact(under);
+            touching = true;
+            ground = under;
+        }
+        else if (position.y > 0.05f && touching && ground != null)
+        {
+            touching = false;
+            ball.SendMessage("OnCollisionExit", new Collision(ground.GetComponent<Collider>()));
+        }
+    }
+}
