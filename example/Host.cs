@@ -44,6 +44,27 @@ public static class Host
         return true;
     }
 
+    /// <summary>The user stops the power bar where its animation stands and presses shoot; the swing
+    /// plays.</summary>
+    public static bool Shoot(float power)
+    {
+        PowerHitAccelerator.Instance.transform.localScale = new Vector3(1, power, 1);
+        BallHitManager.Instance.startHitAnim();
+        return Swing();
+    }
+
+    /// <summary>Runs frames until the hit ball has moved and come to rest or dropped (at most 30 s).</summary>
+    public static void UntilRest(System.Action<int> eachFrame = null)
+    {
+        bool moved = false;
+        for (int i = 0; i < 1500 && !BallHitManager.ballInHole && !(moved && BallHitManager.IsballStatic); i++)
+        {
+            moved |= !BallHitManager.IsballStatic;
+            Frames(1);
+            eachFrame?.Invoke(i);
+        }
+    }
+
     static bool Inside(GameObject region, Vector3 point)
     {
         Vector3 centre = region.transform.position, size = region.transform.localScale;
@@ -64,7 +85,7 @@ public static class Host
         Rigidbody body = ball.GetComponent<Rigidbody>();
         Vector3 position = ball.transform.position;
         GameObject slow = Obj("SlowRegion");
-        if (Inside(slow, position) != inSlowRegion)
+        if ((Inside(slow, position) && position.y <= slow.transform.localScale.y) != inSlowRegion)
         {
             inSlowRegion = !inSlowRegion;
             slow.SendMessage(inSlowRegion ? "OnTriggerEnter" : "OnTriggerExit", Get<Collider>("BallModel"));

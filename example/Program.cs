@@ -16,22 +16,11 @@ static class Program
 
     static void Say(string line) => Console.WriteLine("> " + line);
 
-    /// <summary>Runs frames until the shot that is in the air or rolling has come to rest.</summary>
-    static void UntilRest()
+    static void Play(float power)
     {
-        for (int i = 0; i < 1500 && (BallHitManager.IsballStatic || BallHitManager.Shothitted) && !BallHitManager.ballInHole; i++)
-        {
-            Frames(1);
-            if (i % 50 == 0 && BallHitManager.Shothitted) Hud("flying");
-        }
-    }
-
-    static void Shoot(float power)
-    {
-        PowerHitAccelerator.Instance.transform.localScale = new Vector3(1, power, 1);
-        BallHitManager.Instance.startHitAnim();
-        Say($"power bar stopped at {power}, swing played: {Swing()}");
+        Say($"power bar stopped at {power}, swing played: {Shoot(power)}");
         Hud("hit");
+        UntilRest(i => { if (i % 50 == 0) Hud("flying"); });
     }
 
     static void Main()
@@ -89,15 +78,13 @@ static class Program
         }
         Say($"aimed by a swipe: ball turned to {BallHitManager.Instance.transform.eulerAngles.y:F0}°");
 
-        Shoot(0.92f);
-        UntilRest();
+        Play(0.92f);
         Hud("at rest");
         Seconds(2.6f);
         Say($"player back beside the ball: {GameObjectManager.instance.player.transform.position}");
         Hud("next shot");
 
-        Shoot(0.9f);
-        UntilRest();
+        Play(0.9f);
         Say($"ball in hole: {BallHitManager.ballInHole}, victory: {GameObjectManager.instance.player.GetComponent<Animator>().GetBool("victory")}");
         Seconds(4.1f);
         Say($"win panel shown: {Obj("GameWinPanel").activeSelf}, next level stored: {PlayerPrefs.GetInt("En" + EnvironmentSelectionScreen.currentEnvironment + "level") + 1}, streak {PlayerPrefs.GetInt("ContinuousLevel")}");

@@ -142,15 +142,15 @@ public static class Scenes
         return player;
     }
 
-    /// <summary>A course as its prefab holds it: three tees, fairway, rough, bunker, green with the hole
+    /// <summary>A course as its prefab holds it: four tees, fairway, rough, bunker, green with the hole
     /// and flag, a lake behind the green and a slow region before it.</summary>
     static GameObject CoursePrefab(string name, GameObject holder)
     {
         GameObject course = Obj(name, holder);
         course.Add<LevelManager>(l =>
         {
-            l.levelsOffset = new[] { Obj("Tee1", course, 0, 0, -60), Obj("Tee2", course, 0, 0, -10), Obj("Tee3", course, 3, 0, 14) };
-            l.levelShotslimit = new[] { 3, 2, 2 };
+            l.levelsOffset = new[] { Obj("Tee1", course, 0, 0, -60), Obj("Tee2", course, 0, 0, -10), Obj("Tee3", course, 3, 0, 14), Obj("Tee4", course, -2, 0, 15) };
+            l.levelShotslimit = new[] { 3, 2, 2, 1 };
         });
         GameObject flag = Obj("Flag", course, 0, 0, 20);
         flag.Add<RegiserObject>();
@@ -167,7 +167,7 @@ public static class Scenes
             piece.Add<Terrainfeatures>(t => { t.groundHitParticle = groundParticle; t.hitSound = Asset<AudioClip>("GroundHit"); });
         }
         Ground("Fairway", GroundPart.NiceShotFairway, 0, -25, 20, 80, 1.5f, 0.3f);
-        Ground("Green", GroundPart.Hole, 0, 20, 20, 10, 1.5f, 0.2f);
+        Ground("Green", GroundPart.Hole, 0, 20, 20, 10, 1f, 0.2f);
         Ground("Rough", GroundPart.Scruffy, -20, -10, 20, 90, 3f, 0.2f);
         Ground("Bunker", GroundPart.Trap, 20, -10, 20, 90, 4f, 0.1f);
 
@@ -205,8 +205,9 @@ public static class Scenes
         GameObject positionIndicator = Obj("FlagPositionIndicator", active: false);
         mainCamera.Add<OrbitCam>(o => { o.target = ball.transform; o.targetObject = ball.transform; o.afterShotTransform = afterShotSpot.transform; });
         mainCamera.Add<TargetPolActionCamera>(t => { t.enabled = false; t.resetTransform = cameraSpot.transform; t.GolfBall = ballManager; t.positionIndicator = positionIndicator; });
-        mainCamera.Add<MainCameracontroller>();
-        Obj("BallCamera").Add<LookBallCamera>();
+        GameObject ballCamera = Obj("BallCamera");
+        ballCamera.Add<LookBallCamera>();
+        ballCamera.Add<MainCameracontroller>();
         Obj("ActionCamera", y: 5, z: -70).Add<ActionCamera>(a => a.Ball = ball);
         Obj("SpectatorCamera", null, 15, 5, 0).Add<LookAtObject>(l => l.Target = ball);
         Obj("MapCamera").Add<SmoothFollowTarget>(s => s.target = ball.transform);

@@ -20,8 +20,9 @@ public abstract class GameTest : IDisposable
         File.Delete(PlayerPrefs.path);
         Time.timeScale = 1;
         Application.quitRequested = false;
+        Application.targetFrameRate = 0;
         BallHitManager.ballInHole = BallHitManager.Shootpressed = BallHitManager.Shothitted = BallHitManager.ObstacleHit = false;
-        BallHitManager.ThirdPersonMode = BallHitManager.ClosePlayerMode = false;
+        BallHitManager.ThirdPersonMode = BallHitManager.ClosePlayerMode = BallHitManager.putterDrive = false;
         BallHitManager.IsballStatic = LevelManager.shotsRemain = true;
         BallHitter.collidedBefore = TargetPolActionCamera.AnimationCompleted = CameraRotator.canRotateCamera = false;
         EnvironmentSelectionScreen.currentEnvironment = 0;
@@ -31,4 +32,41 @@ public abstract class GameTest : IDisposable
     public void Dispose() => Console.SetOut(console);
 
     protected static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+    protected static Transform Ball => BallHitManager.Instance.transform;
+    protected static GameObject Player => GameObjectManager.instance.player;
+
+    /// <summary>Loads the game at a stored level of a course, past the first launch's help; a hole near
+    /// the flag starts as after an earlier hole's fly-by.</summary>
+    protected static void StartHole(int level = 0, int course = 0, int model = 0)
+    {
+        PlayerPrefs.SetInt("Tutorial", 1);
+        PlayerPrefs.SetInt("model", model);
+        PlayerPrefs.SetInt("En" + course + "level", level);
+        EnvironmentSelectionScreen.currentEnvironment = course;
+        TargetPolActionCamera.AnimationCompleted = level > 0;
+        Load("Game");
+        Frames(2);
+    }
+
+    /// <summary>Watches the fly-by over the flag and presses take-shot.</summary>
+    protected static void FlyBy()
+    {
+        for (int i = 0; i < 400 && Obj("TakeShotButton").transform.localScale.x == 0; i++) Frames(1);
+        CanvasMessageController.instance.ResetActionCamera();
+        for (int i = 0; i < 400 && !TargetPolActionCamera.AnimationCompleted; i++) Frames(1);
+        Frames(2);
+    }
+
+    protected static void Swipe(int frames, float dx)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Input.Set(new[] { new Touch { position = new Vector2(300 + dx * i, 300), deltaPosition = new Vector2(dx, 0), phase = TouchPhase.Moved } });
+            Frames(1);
+        }
+    }
+
+    /// <summary>The host reports a contact of the ball with the named collider.</summary>
+    protected static void Touch(string collider) =>
+        Ball.gameObject.SendMessage("OnCollisionEnter", new Collision(Get<Collider>(collider)));
 }
