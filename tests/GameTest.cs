@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using static Host;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts a new player's profile at launch: no stored prefs, time running, the game's
-/// static shot state as a fresh start has it, and the log captured.</summary>
+/// <summary>Each test ends the last one's scene and starts a new player's profile at launch: no stored
+/// prefs, time running, the game's static shot state as a fresh start has it, and the log captured.</summary>
 public abstract class GameTest : IDisposable
 {
     readonly TextWriter console = Console.Out;
@@ -16,6 +17,9 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
+        Scenes.Register();
+        SceneManager.Register("Empty", () => { });
+        Load("Empty");
         Console.SetOut(log);
         File.Delete(PlayerPrefs.path);
         Time.timeScale = 1;
@@ -26,7 +30,6 @@ public abstract class GameTest : IDisposable
         BallHitManager.IsballStatic = LevelManager.shotsRemain = true;
         BallHitter.collidedBefore = TargetPolActionCamera.AnimationCompleted = CameraRotator.canRotateCamera = false;
         EnvironmentSelectionScreen.currentEnvironment = 0;
-        Scenes.Register();
     }
 
     public void Dispose() => Console.SetOut(console);

@@ -17,14 +17,14 @@ public class ShotTests : GameTest
         Assert.True(Shoot(0.5f));
         Assert.Equal(("1", "Lay out"), (Text("ShotsRemain"), Text("ShotDescription")));
         Assert.False(Get<Animator>("PowerBar").enabled);
-        Assert.Equal(("Drive", true), (BallHitter.instance.GetComponent<AudioSource>().clip.name, BallHitter.instance.GetComponent<AudioSource>().isPlaying));
+        AudioSource club = BallHitter.instance.GetComponent<AudioSource>();
+        Assert.Equal(("Drive", true), (club.clip.name, club.isPlaying));
         Assert.True(Get<ParticleSystem>("HitEffect").isPlaying);
         Frames(1);
-        float speed = Body.velocity.magnitude;
-        Assert.Equal(400 * 0.5 / 14 * 1.118, speed, 0.5);
+        Assert.Equal(400 * 0.5 / 14 * 1.118, Body.velocity.magnitude, 0.5);
+        club.isPlaying = false;
         BallHitter.instance.gameObject.SendMessage("OnTriggerEnter", Get<Collider>("HitBox"));
-        Frames(1);
-        Assert.True(Body.velocity.magnitude < speed);
+        Assert.False(club.isPlaying);
 
         UntilRest();
         Seconds(3.9f);
