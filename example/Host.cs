@@ -44,6 +44,30 @@ public static class Host
         return true;
     }
 
+    /// <summary>Watches the fly-by until the take-shot button shows (at most 8 s).</summary>
+    public static void UntilTakeShot()
+    {
+        for (int i = 0; i < 400 && Obj("TakeShotButton").transform.localScale.x == 0; i++) Frames(1);
+    }
+
+    /// <summary>The user presses take-shot; the camera flies back until aiming is handed back (at most 8 s).</summary>
+    public static void TakeShot()
+    {
+        CanvasMessageController.instance.ResetActionCamera();
+        for (int i = 0; i < 400 && !TargetPolActionCamera.AnimationCompleted; i++) Frames(1);
+        Frames(2);
+    }
+
+    /// <summary>The user swipes sideways, moving dx a frame.</summary>
+    public static void Swipe(int frames, float dx)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Input.Set(new[] { new Touch { position = new Vector2(300 + dx * i, 300), deltaPosition = new Vector2(dx, 0), phase = TouchPhase.Moved } });
+            Frames(1);
+        }
+    }
+
     /// <summary>The user stops the power bar where its animation stands and presses shoot; the swing
     /// plays.</summary>
     public static bool Shoot(float power)

@@ -64,18 +64,12 @@ static class Program
         Say($"help panel shown: {Obj("HelpPanel").activeSelf}, time scale {Time.timeScale}");
         CanvasMessageController.instance.ShowHelpDesk(Obj("HelpPanel"));
         Say($"help closed: time scale {Time.timeScale}");
-        for (int i = 0; i < 500 && Obj("TakeShotButton").transform.localScale.x == 0; i++) Frames(1);
+        UntilTakeShot();
         Say($"fly-by over the flag, camera at {Obj("Main Camera").transform.position}, take-shot button shown");
-        CanvasMessageController.instance.ResetActionCamera();
-        for (int i = 0; i < 500 && !TargetPolActionCamera.AnimationCompleted; i++) Frames(1);
-        Frames(2);
+        TakeShot();
         Say($"camera back at {Obj("Main Camera").transform.position}, shot controls shown: {Obj("ShotControls").activeSelf}");
 
-        for (int i = 0; i < 4; i++)
-        {
-            Input.Set(new[] { new Touch { position = new Vector2(100 + 20 * i, 300), deltaPosition = new Vector2(20, 0), phase = TouchPhase.Moved } });
-            Frames(1);
-        }
+        Swipe(4, 20);
         Say($"aimed by a swipe: ball turned to {BallHitManager.Instance.transform.eulerAngles.y:F0}°");
 
         Play(0.92f);

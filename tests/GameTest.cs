@@ -36,6 +36,7 @@ public abstract class GameTest : IDisposable
 
     protected static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
     protected static Transform Ball => BallHitManager.Instance.transform;
+    protected static Rigidbody Body => Ball.GetComponent<Rigidbody>();
     protected static GameObject Player => GameObjectManager.instance.player;
 
     /// <summary>Loads the game at a stored level of a course, past the first launch's help; a hole near
@@ -49,24 +50,6 @@ public abstract class GameTest : IDisposable
         TargetPolActionCamera.AnimationCompleted = level > 0;
         Load("Game");
         Frames(2);
-    }
-
-    /// <summary>Watches the fly-by over the flag and presses take-shot.</summary>
-    protected static void FlyBy()
-    {
-        for (int i = 0; i < 400 && Obj("TakeShotButton").transform.localScale.x == 0; i++) Frames(1);
-        CanvasMessageController.instance.ResetActionCamera();
-        for (int i = 0; i < 400 && !TargetPolActionCamera.AnimationCompleted; i++) Frames(1);
-        Frames(2);
-    }
-
-    protected static void Swipe(int frames, float dx)
-    {
-        for (int i = 0; i < frames; i++)
-        {
-            Input.Set(new[] { new Touch { position = new Vector2(300 + dx * i, 300), deltaPosition = new Vector2(dx, 0), phase = TouchPhase.Moved } });
-            Frames(1);
-        }
     }
 
     /// <summary>The host reports a contact of the ball with the named collider.</summary>

@@ -50,11 +50,11 @@ public class HoleTests : GameTest
         Assert.False(camera.GetComponent<OrbitCam>().enabled);
         Assert.False(Get<BallRotatorController>("GolfBall").enabled);
         Assert.Equal(0, Obj("InputControls").transform.localScale.x);
-        for (int i = 0; i < 400 && Obj("TakeShotButton").transform.localScale.x == 0; i++) Frames(1);
+        UntilTakeShot();
         Assert.Equal(33, camera.transform.position.y, 0.1);
         Assert.Equal(GameObjectManager.instance.targetPol.transform.position.ToString(), Obj("FlagPositionIndicator").transform.position.ToString());
 
-        FlyBy();
+        TakeShot();
         Assert.True(TargetPolActionCamera.AnimationCompleted);
         Assert.Equal(Obj("CameraSpot").transform.position.z, camera.transform.position.z, 0.1);
         Assert.True(camera.GetComponent<OrbitCam>().enabled);

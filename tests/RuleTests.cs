@@ -5,8 +5,6 @@ using static Host;
 
 public class RuleTests : GameTest
 {
-    static Rigidbody Body => Ball.GetComponent<Rigidbody>();
-
     [Theory]
     [InlineData("Bunker", "Trap", 0.3f, 4f, 0.1f, "Driver")]
     [InlineData("Rough", "Scruffy", 0.6f, 3f, 0.2f, "Driver")]

@@ -5,8 +5,6 @@ using static Host;
 
 public class ShotTests : GameTest
 {
-    static Rigidbody Body => Ball.GetComponent<Rigidbody>();
-
     [Fact]
     public void PowerBarSwingAndClubHitTheBallOnce()
     {
