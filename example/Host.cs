@@ -1,6 +1,7 @@
 // The host's part that the Unity player does around the scripts: runs frames, reports the ball's
-// contacts with the ground pieces, the lake, the hole and the slow region (the stand-in simulates no
-// contacts), and plays the swing animation until the club meets the hit box.
+// contacts with the ground pieces (the smaller piece where two overlap), the lake (the ball sinks in
+// it), the hole and the slow region (the stand-in simulates no contacts), and plays the swing
+// animation until the club meets the hit box.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -8,7 +9,7 @@ using UnityEngine.SceneManagement;
 public static class Host
 {
     static GameObject ball, ground;
-    static bool touching, holed, inSlowRegion;
+    static bool touching, holed, inSlowRegion, sunk;
 
     public static GameObject Obj(string name) => Engine.Find(name);
     public static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
@@ -104,7 +105,7 @@ public static class Host
     static void Contacts()
     {
         GameObject current = GameObject.FindGameObjectWithTag("GolfBall");
-        if (current != ball) { ball = current; ground = null; touching = holed = inSlowRegion = false; }
+        if (current != ball) { ball = current; ground = null; touching = holed = inSlowRegion = sunk = false; }
         if (ball == null) return;
         Rigidbody body = ball.GetComponent<Rigidbody>();
         Vector3 position = ball.transform.position;
@@ -114,15 +115,18 @@ public static class Host
             inSlowRegion = !inSlowRegion;
             slow.SendMessage(inSlowRegion ? "OnTriggerEnter" : "OnTriggerExit", Get<Collider>("BallModel"));
         }
-        if (body.isKinematic || body.constraints == RigidbodyConstraints.FreezeAll) return;
+        if (body.isKinematic || body.constraints == RigidbodyConstraints.FreezeAll) { sunk = false; return; }
         if (!holed && position.y <= 0.05f && Inside(Obj("Hole"), position))
         {
             holed = true;
             Contact(Obj("Hole"));
         }
+        else if (sunk) return; // the water holds nothing up: the ball sinks until it is put back
         else if (position.y <= 0)
         {
-            GameObject under = new[] { "Green", "Lake", "Fairway", "Rough", "Bunker" }.Select(Obj).FirstOrDefault(g => Inside(g, position));
+            GameObject under = new[] { "Green", "Lake", "Fairway", "Rough", "Bunker" }.Select(Obj).Where(g => Inside(g, position))
+                .OrderBy(g => g.transform.localScale.x * g.transform.localScale.z).FirstOrDefault();
+            if (sunk = under == Obj("Lake")) { Contact(under); return; }
             ball.transform.position = new Vector3(position.x, 0, position.z);
             Vector3 velocity = body.velocity;
             velocity.y = velocity.y < -2 ? -velocity.y * ball.GetComponent<CapsuleCollider>().material.bounciness : 0;

@@ -142,15 +142,16 @@ public static class Scenes
         return player;
     }
 
-    /// <summary>A course as its prefab holds it: four tees, fairway, rough, bunker, green with the hole
-    /// and flag, a lake behind the green and a slow region before it.</summary>
+    /// <summary>A course as its prefab holds it: four tees 50 or more from the flag (so that each hole
+    /// opens with the fly-by), fairway, bunker, green with the hole and flag, a lake behind the green,
+    /// a slow region before it, and the rough as the ground around the whole course.</summary>
     static GameObject CoursePrefab(string name, GameObject holder)
     {
         GameObject course = Obj(name, holder);
         course.Add<LevelManager>(l =>
         {
-            l.levelsOffset = new[] { Obj("Tee1", course, 0, 0, -60), Obj("Tee2", course, 0, 0, -10), Obj("Tee3", course, 3, 0, 14), Obj("Tee4", course, -2, 0, 15) };
-            l.levelShotslimit = new[] { 3, 2, 2, 1 };
+            l.levelsOffset = new[] { Obj("Tee1", course, 0, 0, -60), Obj("Tee2", course, 0, 0, -35), Obj("Tee3", course, 3, 0, -32), Obj("Tee4", course, -2, 0, -31) };
+            l.levelShotslimit = new[] { 3, 2, 2, 2 };
         });
         GameObject flag = Obj("Flag", course, 0, 0, 20);
         flag.Add<RegiserObject>();
@@ -168,7 +169,7 @@ public static class Scenes
         }
         Ground("Fairway", GroundPart.NiceShotFairway, 0, -25, 20, 80, 1.5f, 0.3f);
         Ground("Green", GroundPart.Hole, 0, 20, 20, 10, 1f, 0.2f);
-        Ground("Rough", GroundPart.Scruffy, -20, -10, 20, 90, 3f, 0.2f);
+        Ground("Rough", GroundPart.Scruffy, 0, 0, 300, 300, 3f, 0.2f);
         Ground("Bunker", GroundPart.Trap, 20, -10, 20, 90, 4f, 0.1f);
 
         GameObject lake = Region("Lake", course, 0, 40, 60, 30, "waterHazard");

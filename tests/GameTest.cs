@@ -39,17 +39,19 @@ public abstract class GameTest : IDisposable
     protected static Rigidbody Body => Ball.GetComponent<Rigidbody>();
     protected static GameObject Player => GameObjectManager.instance.player;
 
-    /// <summary>Loads the game at a stored level of a course, past the first launch's help; a hole near
-    /// the flag starts as after an earlier hole's fly-by.</summary>
-    protected static void StartHole(int level = 0, int course = 0, int model = 0)
+    /// <summary>Loads the game at a stored level of a course, past the first launch's help, then watches
+    /// the fly-by that opens each hole and presses take-shot, as a player does.</summary>
+    protected static void StartHole(int level = 0, int course = 0, int model = 0, bool flyBy = true)
     {
         PlayerPrefs.SetInt("Tutorial", 1);
         PlayerPrefs.SetInt("model", model);
         PlayerPrefs.SetInt("En" + course + "level", level);
         EnvironmentSelectionScreen.currentEnvironment = course;
-        TargetPolActionCamera.AnimationCompleted = level > 0;
         Load("Game");
         Frames(2);
+        if (!flyBy) return;
+        UntilTakeShot();
+        TakeShot();
     }
 
     /// <summary>The host reports a contact of the ball with the named collider.</summary>

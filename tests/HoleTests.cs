@@ -17,8 +17,8 @@ public class HoleTests : GameTest
         Assert.Equal("Flag", GameObjectManager.instance.targetPol.name);
         Assert.Same(LevelManager.Instance.transform, GameObjectManager.instance.targetPol.transform.root);
         Assert.Equal("p-2", BallHitManager.Instance.player.tag);
-        Assert.Equal(new Vector3(0, 0, -10).ToString(), Ball.position.ToString());
-        Assert.Equal(("2", "2", "30.0", "Driver"), (Text("ShotsRemain"), Text("HoleText"), Text("FlagDistance"), Text("DriveMode")));
+        Assert.Equal(new Vector3(0, 0, -35).ToString(), Ball.position.ToString());
+        Assert.Equal(("2", "2", "55.0", "Driver"), (Text("ShotsRemain"), Text("HoleText"), Text("FlagDistance"), Text("DriveMode")));
         Assert.Equal("FlagCamera", BallHitManager.Instance.flagCamera.name);
         Assert.False(Obj("ScreenFadeOut").activeSelf);
 
@@ -28,8 +28,6 @@ public class HoleTests : GameTest
         Assert.Equal((true, 0f), (Obj("HelpPanel").activeSelf, Time.timeScale));
         CanvasMessageController.instance.ShowHelpDesk(Obj("HelpPanel"));
         Assert.Equal((false, 1f), (Obj("HelpPanel").activeSelf, Time.timeScale));
-        Seconds(2);
-        Assert.False(Get<TargetPolActionCamera>("Main Camera").enabled);
 
         PlayerPrefs.SetInt("showTutorial", 1);
         Load("Game");
@@ -38,10 +36,32 @@ public class HoleTests : GameTest
         Assert.False(Obj("HelpPanel").activeSelf);
     }
 
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void EveryTeeOpensWithTheFlyByAndAFullDriveEndsInTheLake(int level)
+    {
+        StartHole(level, flyBy: false);
+        Assert.False(Obj("ShotControls").activeSelf);
+        UntilTakeShot();
+        TakeShot();
+        Assert.True(Obj("ShotControls").activeSelf);
+        Vector3 tee = Ball.position;
+        Assert.True(Shoot(1));
+        for (int i = 0; i < 300 && Text("ShotDescription") != "dropped in water"; i++) Frames(1);
+        Assert.Equal("dropped in water", Text("ShotDescription"));
+        Assert.True(Obj("Splash").activeSelf);
+        Seconds(4.6f);
+        Assert.Equal(tee.ToString(), Ball.position.ToString());
+        Assert.Equal(((LevelManager.Instance.levelShotslimit[level] - 1).ToString(), false), (Text("ShotsRemain"), BallHitManager.Shothitted));
+    }
+
     [Fact]
     public void FlyByRisesOverTheFlagAndHandsBackToTheOrbitCamera()
     {
-        StartHole();
+        StartHole(flyBy: false);
         GameObject camera = Obj("Main Camera");
         Seconds(2.4f);
         Assert.False(camera.GetComponent<TargetPolActionCamera>().enabled);

@@ -37,18 +37,6 @@ public class RuleTests : GameTest
         Assert.Equal(0.5, fromTrap / fromTee, 2);
     }
 
-    [Fact]
-    public void NearTheFlagTheClubPutts()
-    {
-        StartHole(level: 2);
-        Assert.Equal(("Putter", true, false), (Text("DriveMode"), Obj("Putter").activeSelf, Obj("Drive").activeSelf));
-        Assert.True(Shoot(0.5f));
-        Frames(1);
-        Assert.Equal(("Putter", false), (BallHitter.instance.GetComponent<AudioSource>().clip.name, Get<TrailRenderer>("GolfBall").enabled));
-        Assert.Equal(6000 * 0.5 * 0.02 / 14, Body.velocity.magnitude, 1);
-        Assert.False(Get<ParticleSystem>("HitEffect").isPlaying);
-    }
-
     [Theory]
     [InlineData(1, 1, 0, true, false)]
     [InlineData(5, 0, 0, false, true)]

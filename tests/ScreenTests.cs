@@ -52,10 +52,10 @@ public class ScreenTests : GameTest
         StartHole(level: 1);
         Seconds(5);
         Vector3 actionCamera = Obj("ActionCamera").transform.position;
-        Ball.position = new Vector3(1, 0.5f, -9);
+        Ball.position += new Vector3(1, 0.5f, 1);
         Frames(1);
         Assert.Equal((actionCamera + new Vector3(1, 0.5f, 1)).ToString(), Obj("ActionCamera").transform.position.ToString());
-        Assert.Equal(new Vector3(1, 0.5f, -9).ToString(), Obj("MapCamera").transform.position.ToString());
+        Assert.Equal(Ball.position.ToString(), Obj("MapCamera").transform.position.ToString());
         Assert.Equal(Ball.localPosition.ToString(), Obj("BallShadow").transform.position.ToString());
         Assert.Equal(Obj("DistanceTarget").transform.position.ToString(), Obj("DistanceMarker").transform.position.ToString());
         Transform spectator = Obj("SpectatorCamera").transform;
@@ -92,7 +92,7 @@ public class ScreenTests : GameTest
     [Fact]
     public void EffectsPlayScrollAndExpire()
     {
-        StartHole(level: 1);
+        StartHole(level: 1, flyBy: false);
         Assert.Equal((3000, 3001), (Get<Renderer>("Lake").sharedMaterials[0].renderQueue, Get<Renderer>("Lake").sharedMaterials[1].renderQueue));
         Assert.True(Get<ParticleSystem>("Birds").isPlaying);
         Seconds(3.8f);

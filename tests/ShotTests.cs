@@ -34,10 +34,10 @@ public class ShotTests : GameTest
     [Fact]
     public void BallFliesLandsAndRestsForTheNextShot()
     {
-        StartHole(level: 1);
+        StartHole();
         Vector3 arrow = Get<Image>("FlagArrow").transform.position;
         Assert.Equal((640f, true), ((float)System.Math.Round(arrow.x), arrow.y < 360));
-        Shoot(0.5f);
+        Shoot(0.9f);
         bool counted = false, cameraAtFlag = false;
         UntilRest(i =>
         {
@@ -61,19 +61,15 @@ public class ShotTests : GameTest
     }
 
     [Fact]
-    public void BallInTheWaterGoesBackToTheTeeOrEndsTheHole()
+    public void LastBallInTheWaterEndsTheHole()
     {
         StartHole(level: 1);
-        Shoot(0.75f);
-        for (int i = 0; i < 300 && Text("ShotDescription") != "dropped in water"; i++) Frames(1);
-        Assert.Equal("dropped in water", Text("ShotDescription"));
-        Assert.True(Obj("Splash").activeSelf);
-        Seconds(2.1f);
+        Shoot(1);
+        for (int i = 0; i < 300 && !Obj("Splash").activeSelf; i++) Frames(1);
+        Seconds(4.6f);
         Assert.False(Obj("Splash").activeSelf);
-        Seconds(2.5f);
-        Assert.Equal(new Vector3(0, 0, -10).ToString(), Ball.position.ToString());
 
-        Shoot(0.75f);
+        Shoot(1);
         for (int i = 0; i < 300 && !Obj("Splash").activeSelf; i++) Frames(1);
         Assert.False(LevelManager.shotsRemain);
         Assert.True(Body.isKinematic);
@@ -102,10 +98,19 @@ public class ShotTests : GameTest
     }
 
     [Fact]
-    public void PuttIntoTheHoleWinsIt()
+    public void NearTheFlagThePuttHolesTheBallAndWins()
     {
         StartHole(level: 2);
-        Assert.True(Shoot(0.9f));
+        Shoot(0.7f);
+        UntilRest();
+        Seconds(2.6f);
+        Assert.Equal(("Putter", true, false), (Text("DriveMode"), Obj("Putter").activeSelf, Obj("Drive").activeSelf));
+        Get<ParticleSystem>("HitEffect").isPlaying = false;
+        Assert.True(Shoot(1));
+        Frames(1);
+        Assert.Equal(("Putter", false), (BallHitter.instance.GetComponent<AudioSource>().clip.name, Get<TrailRenderer>("GolfBall").enabled));
+        Assert.Equal(6000 * 0.02 / 14 * (1 - Body.drag * 0.02), Body.velocity.magnitude, 1);
+        Assert.False(Get<ParticleSystem>("HitEffect").isPlaying);
         Assert.True(BallHitManager.putterDrive);
         for (int i = 0; i < 300 && !BallHitManager.ballInHole; i++) Frames(1);
         Assert.True(BallHitManager.ballInHole);
