@@ -223,7 +223,6 @@ public class BallHitManager : MonoBehaviour
         }
 
 
-        ObstacleHit = false;
         // Multiplying by zero makes this impulse zero, so it leaves the velocity unchanged.
         rb.AddForce(Vector3.left * 0, ForceMode.Impulse);
         if (other.collider.CompareTag("Goal"))
@@ -442,6 +441,8 @@ public class BallHitManager : MonoBehaviour
 
         Shothitted = falsecondtion;
 
+        ObstacleHit = falsecondtion;
+
         IsballStatic = true;
 
         levelManager.ResetAll();
@@ -458,7 +459,7 @@ public class BallHitManager : MonoBehaviour
     void ResetFlags()
     {
         SetCameraTransform();
-        Shootpressed = ballLanded = BouncedOnce = Shothitted = false;
+        Shootpressed = ballLanded = BouncedOnce = Shothitted = ObstacleHit = false;
 
         FlagStickUi.instance.CounterTextAnimtor.SetBool("CounterAnim", false);
 
@@ -579,6 +580,12 @@ public class BallHitManager : MonoBehaviour
                 }
                 else //set another shot
                 {
+                    // After a water drop the reset is already scheduled, so it is not started
+                    // again here, and no landing sound plays.
+                    if (ObstacleHit)
+                    {
+                        return;
+                    }
                     if (IsBallCloserToPol(transform.position) && groundPortion != GroundPart.Trap)
                     {
 
@@ -590,12 +597,6 @@ public class BallHitManager : MonoBehaviour
                     {
                         HideFlag.instance.SetActiceFlag(true);
                         HapplyClap.Play();
-                    }
-                    // After a water drop the reset is already scheduled, so it is not started
-                    // again here.
-                    if (ObstacleHit)
-                    {
-                        return;
                     }
 
                     SetPlayerMode();
@@ -795,7 +796,7 @@ public class BallHitManager : MonoBehaviour
             {
                 // Both branches apply the same force; only the label and the effects differ by
                 // power.
-                if (forceIntensity > 0.1f && forceIntensity < 0.7f)
+                if (forceIntensity < 0.7f)
                 {
                     InstantiateShotDesText("Lay out");
                     rb.AddRelativeForce(0, verticalForce * forceIntensity * groundFactor, horizontalForce * forceIntensity * groundFactor);

@@ -42,7 +42,7 @@ public class BallRotatorController : MonoBehaviour
 
         // Once a shot is hit the angle count goes back to zero, giving the next aim the full range
         // again.
-        if(BallHitManager.Shothitted && CurrentAngleChanged >0)
+        if(BallHitManager.Shothitted && CurrentAngleChanged != 0)
         {
             CurrentAngleChanged = 0;
         }

@@ -33,8 +33,8 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 	{
 		ButtonSound.instance.PlaySound(SoundType.Light);
 		currentEnvironment++;
-		// Reaching the last index clamps it there and disables Next; Previous is re-enabled at the
-		// same time.
+		previousButton.interactable = true;
+		// Reaching the last index clamps it there and disables Next.
 		if (currentEnvironment >= environmentLength)
 		{
 			SetSelectedEnvironment(false, environmentLength);
@@ -55,8 +55,8 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		ButtonSound.instance.PlaySound(SoundType.Light);
 
 		currentEnvironment--;
-		// Reaching the first index clamps it there and disables Previous; Next is re-enabled at the
-		// same time.
+		nextButton.interactable = true;
+		// Reaching the first index clamps it there and disables Previous.
 		if (currentEnvironment <= 0)
 		{
 			SetSelectedEnvironment(true, 0);

@@ -84,7 +84,7 @@ public class LookBallCamera : MonoBehaviour
                     isPreviousTimeSet = true;
                     lastTime = Time.time;
                 }
-                else if ((int)(lastTime + delayTime) > (int)Time.time)
+                else if (lastTime + delayTime > Time.time)
                 {
                     transform.LookAt(targetObject.transform);
                 }

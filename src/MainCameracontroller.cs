@@ -23,7 +23,8 @@ public class MainCameracontroller : MonoBehaviour
 		#region Rotation On Remaining Swipes
 		if (Input.touchCount == 0)
 		{
-			// With no touch, the swipe state is not cleared and lastPosition keeps its old value.
+			// With no touch the swipe ends, so the next touch sets a new start point.
+			swiping = false;
 			return;
 		}
 		if (CameraRotator.canRotateCamera)
@@ -80,22 +81,21 @@ public class MainCameracontroller : MonoBehaviour
     /// </summary>
     void rotateLeft()
     {
-        // Each call adds a 1-degree z roll along with the turn; the up rotation has no roll.
-        transform.Rotate(new Vector3(0, -1, 1 ));
+        transform.Rotate(new Vector3(0, -1, 0 ));
     }
     /// <summary>
     /// /Rotating camera around ball on right motion
     /// </summary>
     void rotateRight()
     {
-        transform.Rotate(new Vector3(0, 1, 1 ));
+        transform.Rotate(new Vector3(0, 1, 0 ));
     }
     /// <summary>
     /// Looking down while hitting the shot
     /// </summary>
     void rotateDown()
     {
-		transform.Rotate(new Vector3(-1, 0, 1));
+		transform.Rotate(new Vector3(-1, 0, 0));
 	}
     /// <summary>
     /// Looking up while taking a shot

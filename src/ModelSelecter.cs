@@ -28,8 +28,8 @@ public class ModelSelecter : MonoBehaviour
     //intialize values
     void Start ()
     {
-        // Resets to the first model on every menu start, not to the one stored under "model".
-        currentPlayer = 0;
+        // Starts at the model stored under "model".
+        currentPlayer = PlayerPrefs.GetInt("model");
         // Holds the last index, so each Models entry needs an object assigned.
         maxModels = Models.Length - 1;     
         ActivateModel(currentPlayer);

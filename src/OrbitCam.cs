@@ -129,7 +129,7 @@ public class OrbitCam : MonoBehaviour {
 						time=0;
 					}
 					else
-					if(((int)(lastTime+delayTime))>(int)Time.time && !BallHitManager.Instance.cameraPositionUpdated)
+					if((lastTime+delayTime)>Time.time && !BallHitManager.Instance.cameraPositionUpdated)
 					{
 						
 							 
@@ -169,8 +169,7 @@ public class OrbitCam : MonoBehaviour {
 						Vector2 touchDeltaPosition = Input.GetTouch(0).deltaPosition;
 						int id ;
 						
-						// Every touch not over UI adds the first touch's delta again, so two free
-						// fingers rotate twice as fast.
+						// The first touch's delta is added once, if any touch is not over UI.
 						foreach(Touch touch in Input.touches)
 						{
 							 id = touch.fingerId;
@@ -179,6 +178,7 @@ public class OrbitCam : MonoBehaviour {
 								{
 									x += touchDeltaPosition.x * xSpeed * 0.02f;
 									y -= touchDeltaPosition.y * ySpeed * 0.02f;
+									break;
 								} 
 						}
 				

@@ -86,9 +86,9 @@ public class TargetPolActionCamera : MonoBehaviour
                    
                         transform.position = Vector3.Lerp(transform.position, resetTransform.position, Time.deltaTime * speed);
 
-                        Mathf.LerpAngle(currentAngle.x, resetTransform.rotation.x, Time.deltaTime);
-                        Mathf.LerpAngle(currentAngle.y, resetTransform.rotation.y, Time.deltaTime);
-                        Mathf.LerpAngle(currentAngle.z, resetTransform.rotation.z, Time.deltaTime);
+                        currentAngle.x = Mathf.LerpAngle(currentAngle.x, resetTransform.eulerAngles.x, Time.deltaTime * speed);
+                        currentAngle.y = Mathf.LerpAngle(currentAngle.y, resetTransform.eulerAngles.y, Time.deltaTime * speed);
+                        currentAngle.z = Mathf.LerpAngle(currentAngle.z, resetTransform.eulerAngles.z, Time.deltaTime * speed);
                         transform.eulerAngles = currentAngle;    
                         
                         // Only z is compared, to one decimal, before handing back.

@@ -53,6 +53,7 @@ public class HoleTests : GameTest
         for (int i = 0; i < 300 && Text("ShotDescription") != "dropped in water"; i++) Frames(1);
         Assert.Equal("dropped in water", Text("ShotDescription"));
         Assert.True(Obj("Splash").activeSelf);
+        Touch("Rough");
         Seconds(4.6f);
         Assert.Equal(tee.ToString(), Ball.position.ToString());
         Assert.Equal(((LevelManager.Instance.levelShotslimit[level] - 1).ToString(), false), (Text("ShotsRemain"), BallHitManager.Shothitted));
@@ -61,7 +62,7 @@ public class HoleTests : GameTest
     [Fact]
     public void FlyByRisesOverTheFlagAndHandsBackToTheOrbitCamera()
     {
-        StartHole(flyBy: false);
+        StartHole(level: 1, flyBy: false);
         GameObject camera = Obj("Main Camera");
         Seconds(2.4f);
         Assert.False(camera.GetComponent<TargetPolActionCamera>().enabled);
@@ -81,6 +82,14 @@ public class HoleTests : GameTest
         Assert.False(camera.GetComponent<TargetPolActionCamera>().enabled);
         Assert.True(Get<BallRotatorController>("GolfBall").enabled);
         Assert.Equal((1f, false, true), (Obj("InputControls").transform.localScale.x, Obj("FlagPositionIndicator").activeSelf, Obj("ShotControls").activeSelf));
+
+        Shoot(1);
+        for (int i = 0; i < 300 && Text("ShotDescription") != "dropped in water"; i++) Frames(1);
+        Seconds(5);
+        UntilTakeShot();
+        TakeShot();
+        Vector3 off = camera.transform.eulerAngles - Obj("CameraSpot").transform.eulerAngles;
+        Assert.Equal((0, 0), ((int)System.Math.Round(Mathf.LerpAngle(0, off.x, 1)), (int)System.Math.Round(Mathf.LerpAngle(0, off.y, 1))));
 
         Obj("ToTargetAnimation").SetActive(true);
         Assert.Equal(0, Obj("InputControls").transform.localScale.x);
@@ -119,11 +128,26 @@ public class HoleTests : GameTest
         Quaternion before = Obj("BallCamera").transform.rotation;
         Swipe(3, 20);
         Assert.NotEqual(before.y, Obj("BallCamera").transform.rotation.y);
+        Swipe(1, 0);
+        for (int i = 0; i < 3; i++)
+        {
+            Input.Set(new[] { new Touch { position = new Vector2(300 - 20 * i, 300 - 20 * i), deltaPosition = new Vector2(-20, -20), phase = TouchPhase.Moved } });
+            Frames(1);
+        }
+        Assert.Equal(0, Mathf.LerpAngle(0, Obj("BallCamera").transform.eulerAngles.z, 1), 0.1);
         Get<CameraRotator>("CameraRotateButton").SetCameraRotationStatus();
         Assert.False(CameraRotator.canRotateCamera);
 
         Input.Set(new UnityEngine.Touch[0], "a");
         Frames(1);
         Assert.Equal(3, Obj("Pivot").transform.eulerAngles.y, 0.01);
+
+        Shoot(0.5f);
+        UntilRest();
+        Seconds(2.6f);
+        ballYaw = Ball.eulerAngles.y;
+        Swipe(1, 0);
+        Swipe(5, -20);
+        Assert.Equal(-4, Turned(Ball, ballYaw), 0.01);
     }
 }

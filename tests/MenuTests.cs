@@ -140,12 +140,12 @@ public class MenuTests : GameTest
         string Shown() => Text("CourseName") == Get<Image>("CourseImage").sprite.name ? Text("CourseName") : "mismatch";
         Assert.Equal(("Green Valley", true, false), (Shown(), next.interactable, previous.interactable));
         courses.NextEnvronment();
-        Assert.Equal("Sunny Beach", Shown());
+        Assert.Equal(("Sunny Beach", true, true), (Shown(), next.interactable, previous.interactable));
         courses.NextEnvronment();
         courses.NextEnvronment();
         Assert.Equal(("Desert Dunes", false, true), (Shown(), next.interactable, previous.interactable));
         courses.PreviousEnvironment();
-        Assert.Equal(("Sunny Beach", 1), (Shown(), EnvironmentSelectionScreen.currentEnvironment));
+        Assert.Equal(("Sunny Beach", 1, true, true), (Shown(), EnvironmentSelectionScreen.currentEnvironment, next.interactable, previous.interactable));
         courses.PreviousEnvironment();
         courses.PreviousEnvironment();
         Assert.Equal(("Green Valley", 0, true, false), (Shown(), EnvironmentSelectionScreen.currentEnvironment, next.interactable, previous.interactable));
