@@ -59,12 +59,12 @@ public static class Host
         Frames(2);
     }
 
-    /// <summary>The user swipes sideways, moving dx a frame.</summary>
-    public static void Swipe(int frames, float dx)
+    /// <summary>The user swipes, moving dx sideways (and dy up) a frame.</summary>
+    public static void Swipe(int frames, float dx, float dy = 0)
     {
         for (int i = 0; i < frames; i++)
         {
-            Input.Set(new[] { new Touch { position = new Vector2(300 + dx * i, 300), deltaPosition = new Vector2(dx, 0), phase = TouchPhase.Moved } });
+            Input.Set(new[] { new Touch { position = new Vector2(300 + dx * i, 300 + dy * i), deltaPosition = new Vector2(dx, dy), phase = TouchPhase.Moved } });
             Frames(1);
         }
     }

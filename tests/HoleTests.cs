@@ -129,11 +129,7 @@ public class HoleTests : GameTest
         Swipe(3, 20);
         Assert.NotEqual(before.y, Obj("BallCamera").transform.rotation.y);
         Swipe(1, 0);
-        for (int i = 0; i < 3; i++)
-        {
-            Input.Set(new[] { new Touch { position = new Vector2(300 - 20 * i, 300 - 20 * i), deltaPosition = new Vector2(-20, -20), phase = TouchPhase.Moved } });
-            Frames(1);
-        }
+        Swipe(3, -20, -20);
         Assert.Equal(0, Mathf.LerpAngle(0, Obj("BallCamera").transform.eulerAngles.z, 1), 0.1);
         Get<CameraRotator>("CameraRotateButton").SetCameraRotationStatus();
         Assert.False(CameraRotator.canRotateCamera);
