@@ -9,7 +9,7 @@ public class ActionCamera : MonoBehaviour
     public GameObject Ball;
     Vector3 offsetdif;
     bool IsTransformset = false;
-    int p_time;
+    int startSecond;
     bool IsPreviousTimeSet = false;
     int delayTime = 4;
     void Start()
@@ -31,9 +31,9 @@ public class ActionCamera : MonoBehaviour
         if (!IsPreviousTimeSet)
         {
             IsPreviousTimeSet = true;
-            p_time = (int)Time.time;
+            startSecond = (int)Time.time;
         }
-        else if ((int)Time.time <= p_time + delayTime)
+        else if ((int)Time.time <= startSecond + delayTime)
         {
             transform.LookAt(Ball.transform);
         }

@@ -527,11 +527,11 @@ public class BallHitManager : MonoBehaviour
                 // Fraction of the flag distance still left; for a 100 flag distance and 60 flown
                 // it is 0.4, above the 0.2 cutoff, so a sideways force of -0.4 times
                 // forceIntensity is added. Zero flagDistance would divide by zero.
-                float currentCalor = (flagDistance - BallDistance) / flagDistance;
+                float remainingFraction = (flagDistance - BallDistance) / flagDistance;
 
-                if (currentCalor >= 0.2f)
+                if (remainingFraction >= 0.2f)
                 {
-                    rb.AddRelativeForce(-1f * currentCalor * forceIntensity, 0f, 0f);
+                    rb.AddRelativeForce(-1f * remainingFraction * forceIntensity, 0f, 0f);
                 }
             }
 

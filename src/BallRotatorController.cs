@@ -10,8 +10,8 @@ public class BallRotatorController : MonoBehaviour
 
 
 
-    private int MinxLeftAngle = -10;
-    private int MinxRightAngle = 10;
+    private int MaxLeftAngle = -10;
+    private int MaxRightAngle = 10;
 
 
     public GameObject camera;
@@ -107,7 +107,7 @@ public class BallRotatorController : MonoBehaviour
 
     private void rotateLeft()
     {
-        if (CurrentAngleChanged > MinxLeftAngle)
+        if (CurrentAngleChanged > MaxLeftAngle)
         {
             CurrentAngleChanged--;
             transform.Rotate(new Vector3(0, -1,0));
@@ -116,7 +116,7 @@ public class BallRotatorController : MonoBehaviour
     }
     private void rotateRight()
     {
-        if (CurrentAngleChanged < MinxRightAngle)
+        if (CurrentAngleChanged < MaxRightAngle)
         {
             CurrentAngleChanged++;
             transform.Rotate(new Vector3(0, 1, 0));

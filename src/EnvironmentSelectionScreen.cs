@@ -14,7 +14,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 	public Button previousButton;
 
 	public static int currentEnvironment = 0;
-	int environmentLength;
+	int lastEnvironment;
 	// Use this for initialization
 	void Start ()
 	{
@@ -23,8 +23,8 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		previousButton.interactable = false;
 		DisplayImageAndtext();
 		// Holds the last valid index, e.g. 4 sprites gives 3.
-		environmentLength = environmentSprites.Length;
-		environmentLength--;
+		lastEnvironment = environmentSprites.Length;
+		lastEnvironment--;
 	}
 	/// <summary>
 	/// incrementing currentEnvironment on button click
@@ -35,9 +35,9 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		currentEnvironment++;
 		previousButton.interactable = true;
 		// Reaching the last index clamps it there and disables Next.
-		if (currentEnvironment >= environmentLength)
+		if (currentEnvironment >= lastEnvironment)
 		{
-			SetSelectedEnvironment(false, environmentLength);
+			SetSelectedEnvironment(false, lastEnvironment);
 		}
 		DisplayImageAndtext();
 	}

@@ -79,9 +79,9 @@ public class LevelManager : MonoBehaviour
     //on winnig upate next level
     public void UpdateNextLevel()
     {
-        int a = PlayerPrefs.GetInt("En" + EnvironmentSelectionScreen.currentEnvironment + "level");
+        int level = PlayerPrefs.GetInt("En" + EnvironmentSelectionScreen.currentEnvironment + "level");
         // Wraps to level 0 after the last one, e.g. with 5 levels, 4 goes to 0.
-        PlayerPrefs.SetInt("En" + EnvironmentSelectionScreen.currentEnvironment + "level", ++a % levelsOffset.Length);
+        PlayerPrefs.SetInt("En" + EnvironmentSelectionScreen.currentEnvironment + "level", ++level % levelsOffset.Length);
 
     }
 

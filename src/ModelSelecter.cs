@@ -16,8 +16,8 @@ public class ModelSelecter : MonoBehaviour
 	public delegate void CharacterChangeEvents();
 	public CharacterChangeEvents UpdateOnCharacterChange;
 
-	//maximum models on which switch is allowed
-	int maxModels;
+	//last model index on which switch is allowed
+	int lastModel;
 
     public static ModelSelecter instance;
 
@@ -31,7 +31,7 @@ public class ModelSelecter : MonoBehaviour
         // Starts at the model stored under "model".
         currentPlayer = PlayerPrefs.GetInt("model");
         // Holds the last index, so each Models entry needs an object assigned.
-        maxModels = Models.Length - 1;     
+        lastModel = Models.Length - 1;     
         ActivateModel(currentPlayer);
     }
 
@@ -42,13 +42,13 @@ public class ModelSelecter : MonoBehaviour
     {
 		ButtonSound.instance.PlaySound(SoundType.Light);
 
-        if (currentPlayer < maxModels)
+        if (currentPlayer < lastModel)
         {
             currentPlayer++;
             ActivateModel(currentPlayer);
         }
         else
-            currentPlayer = maxModels;
+            currentPlayer = lastModel;
 
 		// Throws if no handler has subscribed.
 		UpdateOnCharacterChange();
@@ -79,7 +79,7 @@ public class ModelSelecter : MonoBehaviour
 
     void ActivateModel(int modelno)
     {
-        for (int i = 0; i <= maxModels; i++)
+        for (int i = 0; i <= lastModel; i++)
         {
             if (i == modelno)
             {

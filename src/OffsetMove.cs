@@ -6,7 +6,7 @@ using UnityEngine;
 public class OffsetMove : MonoBehaviour
 {
     Renderer renderer;
-    float val;
+    float offset;
 	// Use this for initialization
 	void Start ()
     {
@@ -18,10 +18,10 @@ public class OffsetMove : MonoBehaviour
 	void Update ()
     {
         //increaing texture offset
-        val +=0.001f;
+        offset +=0.001f;
 
         //moving the texture in x direction
-        renderer.material.mainTextureOffset = new Vector2(val, 1);
+        renderer.material.mainTextureOffset = new Vector2(offset, 1);
 
     }
 }

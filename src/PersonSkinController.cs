@@ -56,17 +56,17 @@ public class PersonSkinController : MonoBehaviour {
 
         currenBodyPart = bodyPart;
 
-        foreach (BodyPart bd in System.Enum.GetValues(typeof(BodyPart)))
+        foreach (BodyPart part in System.Enum.GetValues(typeof(BodyPart)))
         {
 
-            if(bd.ToString() == bodyPart.ToString())
+            if(part.ToString() == bodyPart.ToString())
             {
                 continue; 
 
             }
             else
             {
-                actionCamera.SetBool(bd.ToString(), false);
+                actionCamera.SetBool(part.ToString(), false);
                 // Runs for each other part, so it swaps Done and Back buttons whenever the enum
                 // has more than one value.
                 DoneButton.gameObject.SetActive(true);
@@ -111,7 +111,7 @@ public class PersonSkinController : MonoBehaviour {
         }
 
         // currentPlayer indexes both playerTexture and players, so the two arrays must line up.
-        Texture matcchedTexture = IsTextureAvailable(currenBodyPart.ToString()+index, playerTexture[currentPlayer].textures);
+        Texture matcchedTexture = FindTexture(currenBodyPart.ToString()+index, playerTexture[currentPlayer].textures);
 
         if (matcchedTexture != null)
         {
@@ -128,7 +128,7 @@ public class PersonSkinController : MonoBehaviour {
     /// <summary>
     /// Returns the first texture with that exact name, or null when none matches.
     /// </summary>
-    public Texture IsTextureAvailable(string textureName, Texture[] texturesList)
+    public Texture FindTexture(string textureName, Texture[] texturesList)
     {
 
         for (int i = 0; i < texturesList.Length; i++)

@@ -13,7 +13,7 @@ public class REmitter : MonoBehaviour {
   pS = GetComponent<ParticleSystem>();
   StartCoroutine(Timer());
   // Checks every 1.5 seconds; a new cycle starts only once the pause ends.
-  InvokeRepeating("Holder",0,1.5f); 
+  InvokeRepeating("RestartWhenReady",0,1.5f); 
  }
 
  IEnumerator Timer()
@@ -27,7 +27,7 @@ public class REmitter : MonoBehaviour {
   isReady = true;
  }
 
- void Holder()
+ void RestartWhenReady()
  {
   if (isReady) 
   {
