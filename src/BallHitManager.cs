@@ -427,21 +427,19 @@ public class BallHitManager : MonoBehaviour
     /// </summary>
     public void ResetAll()
     {
-        bool falsecondtion = false;
+        putterDrive= false;
 
-        putterDrive= falsecondtion;
+        ballInHole = false;
 
-        ballInHole = falsecondtion;
+        Shootpressed = false;
 
-        Shootpressed = falsecondtion;
+        ClosePlayerMode = false;
 
-        ClosePlayerMode = falsecondtion;
+        BouncedOnce = false;
 
-        BouncedOnce = falsecondtion;
+        Shothitted = false;
 
-        Shothitted = falsecondtion;
-
-        ObstacleHit = falsecondtion;
+        ObstacleHit = false;
 
         IsballStatic = true;
 

@@ -178,14 +178,13 @@ public class CanvasMessageController : MonoBehaviour
 		// A fail resets the "ContinuousLevel" counter to zero.
 		PlayerPrefs.SetInt("ContinuousLevel", 0);
 
-		string analytixEvent = "LevelFail";
 		Dictionary<string, object> param = new Dictionary<string, object>();
 		// The key "Environment " has a trailing space, and the win event uses the same key, so
 		// both events report under one parameter name.
 		param.Add("Environment ",EnvironmentSelectionScreen.currentEnvironment+1);
 		param.Add("Level",LevelManager.Instance.levelNo+1);
 
-		Analytics.CustomEvent(analytixEvent, param);
+		Analytics.CustomEvent("LevelFail", param);
 
 		// The fail panel appears after 1 second, the win panel after 4, which gives the
 		// ball-in-hole camera time to play.
@@ -217,12 +216,11 @@ public class CanvasMessageController : MonoBehaviour
 	/// </summary>
 	public void ShowGameWinPanel()
 	{
-		string analytixEvent = "LevelWins";
 		Dictionary<string, object> param = new Dictionary<string, object>();
 		param.Add("Environment ", EnvironmentSelectionScreen.currentEnvironment + 1);
 		param.Add("Level", LevelManager.Instance.levelNo + 1);
 
-		Analytics.CustomEvent(analytixEvent, param);
+		Analytics.CustomEvent("LevelWins", param);
 
 		StartCoroutine(WaitAndDisplayPanel(levelCompletePanel, 4f));
 	}
@@ -259,7 +257,6 @@ public class CanvasMessageController : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		panel.SetActive(true);
-		int levelno = 0;
 
 
        

@@ -167,14 +167,10 @@ public class OrbitCam : MonoBehaviour {
 				if(Input.GetTouch(0).phase == TouchPhase.Moved) 
 					{
 						Vector2 touchDeltaPosition = Input.GetTouch(0).deltaPosition;
-						int id ;
-						
 						// The first touch's delta is added once, if any touch is not over UI.
 						foreach(Touch touch in Input.touches)
 						{
-							 id = touch.fingerId;
-							
-							if(!EventSystem.current.IsPointerOverGameObject(id))
+							if(!EventSystem.current.IsPointerOverGameObject(touch.fingerId))
 								{
 									x += touchDeltaPosition.x * xSpeed * 0.02f;
 									y -= touchDeltaPosition.y * ySpeed * 0.02f;

@@ -29,7 +29,6 @@ public class ScreenPanels : MonoBehaviour {
         if (levelNo>0)
         {
             PlayerPrefs.SetInt("currentLevel", levelNo);
-            string eventName = "LevelRestart";
             // Indexes are shown from one: environment 0 and level 0 are sent as 1.
             Dictionary<string, object> item = new Dictionary<string, object>()
                 {
@@ -37,7 +36,7 @@ public class ScreenPanels : MonoBehaviour {
                    {"Level" ,LevelManager.Instance.levelNo+1 }
                     
                 }; 
-            Analytics.CustomEvent(eventName, item);
+            Analytics.CustomEvent("LevelRestart", item);
            
         }
         

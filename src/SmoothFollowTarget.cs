@@ -8,8 +8,7 @@ public class SmoothFollowTarget : MonoBehaviour {
 	void Update () 
     {
        // height scales the Y position rather than adding to it: y 2 with height 1.5 gives 3.
-       Vector3 temp = new Vector3(target.position.x, target.position.y * height, target.position.z);
-       transform.position = temp;
+       transform.position = new Vector3(target.position.x, target.position.y * height, target.position.z);
       
 	}
 }

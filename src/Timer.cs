@@ -27,13 +27,11 @@ public class Timer : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         float t = Time.time - StartTime;
-    // Seconds holds whole minutes and Minutes holds seconds, so the text reads minutes:seconds
-    // unpadded: 125 s shows 2:5.
-    int Seconds = (int)t / 60;
-    int Minutes = (int)t % 60;
+    // Reads minutes:seconds unpadded: 125 s shows 2:5.
+    int Minutes = (int)t / 60;
+    int Seconds = (int)t % 60;
    
-    string TimerString = Seconds+":"+Minutes;
-    guiText.text = (TimerString);
+    guiText.text = Minutes+":"+Seconds;
    
     }
 }
