@@ -32,6 +32,12 @@ public static class Host
 
     public static void Seconds(float seconds) => Frames((int)System.Math.Ceiling(seconds / Time.fixedDeltaTime - 1e-4));
 
+    /// <summary>Runs frames until done holds, at most the given number of frames.</summary>
+    public static void Until(System.Func<bool> done, int frames = 300)
+    {
+        for (int i = 0; i < frames && !done(); i++) Frames(1);
+    }
+
     /// <summary>Plays the swing that startHitAnim triggered, if it did: the club meets the hit box half a
     /// second later. False when no swing was triggered.</summary>
     public static bool Swing()
@@ -48,14 +54,14 @@ public static class Host
     /// <summary>Watches the fly-by until the take-shot button shows (at most 8 s).</summary>
     public static void UntilTakeShot()
     {
-        for (int i = 0; i < 400 && Obj("TakeShotButton").transform.localScale.x == 0; i++) Frames(1);
+        Until(() => Obj("TakeShotButton").transform.localScale.x != 0, 400);
     }
 
     /// <summary>The user presses take-shot; the camera flies back until aiming is handed back (at most 8 s).</summary>
     public static void TakeShot()
     {
         CanvasMessageController.instance.ResetActionCamera();
-        for (int i = 0; i < 400 && !TargetPolActionCamera.AnimationCompleted; i++) Frames(1);
+        Until(() => TargetPolActionCamera.AnimationCompleted, 400);
         Frames(2);
     }
 

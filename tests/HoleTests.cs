@@ -50,7 +50,7 @@ public class HoleTests : GameTest
         Assert.True(Obj("ShotControls").activeSelf);
         Vector3 tee = Ball.position;
         Assert.True(Shoot(1));
-        for (int i = 0; i < 300 && Text("ShotDescription") != "dropped in water"; i++) Frames(1);
+        Until(() => Text("ShotDescription") == "dropped in water");
         Assert.Equal("dropped in water", Text("ShotDescription"));
         Assert.True(Obj("Splash").activeSelf);
         Touch("Rough");
@@ -84,7 +84,7 @@ public class HoleTests : GameTest
         Assert.Equal((1f, false, true), (Obj("InputControls").transform.localScale.x, Obj("FlagPositionIndicator").activeSelf, Obj("ShotControls").activeSelf));
 
         Shoot(1);
-        for (int i = 0; i < 300 && Text("ShotDescription") != "dropped in water"; i++) Frames(1);
+        Until(() => Text("ShotDescription") == "dropped in water");
         Seconds(5);
         UntilTakeShot();
         TakeShot();
@@ -120,8 +120,7 @@ public class HoleTests : GameTest
         Get<CameraRotator>("CameraRotateButton").SetCameraRotationStatus();
         Assert.True(CameraRotator.canRotateCamera);
         float aimed = Ball.eulerAngles.y;
-        Input.Set(new[] { new Touch { position = new Vector2(300, 300), deltaPosition = new Vector2(10, -100), phase = TouchPhase.Moved } });
-        Frames(1);
+        Swipe(1, 10, -100);
         Transform camera = Obj("Main Camera").transform;
         Assert.Equal((80f, aimed), ((float)System.Math.Round(camera.eulerAngles.x, 2), Ball.eulerAngles.y));
         Assert.Equal(10, Vector3.Distance(camera.position, Ball.position), 0.01);

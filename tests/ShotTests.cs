@@ -65,12 +65,12 @@ public class ShotTests : GameTest
     {
         StartHole(level: 1);
         Shoot(1);
-        for (int i = 0; i < 300 && !Obj("Splash").activeSelf; i++) Frames(1);
+        Until(() => Obj("Splash").activeSelf);
         Seconds(4.6f);
         Assert.False(Obj("Splash").activeSelf);
 
         Shoot(1);
-        for (int i = 0; i < 300 && !Obj("Splash").activeSelf; i++) Frames(1);
+        Until(() => Obj("Splash").activeSelf);
         Assert.False(LevelManager.shotsRemain);
         Assert.True(Body.isKinematic);
         Seconds(1.1f);
@@ -112,7 +112,7 @@ public class ShotTests : GameTest
         Assert.Equal(6000 * 0.02 / 14 * (1 - Body.drag * 0.02), Body.velocity.magnitude, 1);
         Assert.False(Get<ParticleSystem>("HitEffect").isPlaying);
         Assert.True(BallHitManager.putterDrive);
-        for (int i = 0; i < 300 && !BallHitManager.ballInHole; i++) Frames(1);
+        Until(() => BallHitManager.ballInHole);
         Assert.True(BallHitManager.ballInHole);
         Assert.False(BallHitter.instance.gameObject.activeSelf);
         Assert.True(Player.GetComponent<Animator>().GetBool("victory"));
