@@ -281,7 +281,6 @@ public static class Scenes
 
         GameObject cameraFade = Obj("CameraFade");
         cameraFade.Add<Animator>();
-        Transform arrow = Obj("ArrowIndicator", ball).transform;
         {
             BallHitManager b = ballManager;
             GameObject sounds = Obj("Sounds");
@@ -298,7 +297,7 @@ public static class Scenes
             b.mainCameraTransform = cameraSpot.transform;
             b.PlayerStandPos = Obj("PlayerStandPos", ball, -1.2f, 0, 0);
             b.BallPositionIndicator = Obj("BallPositionIndicator", ball);
-            b.arrowIndicator = arrow.gameObject;
+            b.arrowIndicator = Obj("ArrowIndicator", ball);
             b.shotDesText = shotDescription;
             b.timeText = Label("TimeText", canvas);
             b.camera = camera;
